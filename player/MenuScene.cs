@@ -1,0 +1,13 @@
+using UnityEngine;
+
+namespace Player
+{
+	public static class MenuScene
+	{
+
+		public static void Build()
+		{
+			Player.Build.Common();
+		}
+	}
+}
