@@ -42,8 +42,17 @@ namespace Player
 			UnityHost.Step(Frame);
 		}
 
-		/// <summary>Runs one command; returns an error line, or null.</summary>
+		/// <summary>Runs one command; returns an error line, or null. After a scene load one more
+		/// frame runs, so the new scene's scripts have started.</summary>
 		public static string Command(string line)
+		{
+			string scene = SceneManager.GetActiveScene().name;
+			string error = Run(line);
+			if (SceneManager.GetActiveScene().name != scene) UnityHost.Step(Frame);
+			return error;
+		}
+
+		static string Run(string line)
 		{
 			var words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0) return null;

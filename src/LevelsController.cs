@@ -497,7 +497,7 @@ public class LevelsController : MonoBehaviour {
 				// The test uses the y from before wrapping, so it holds only for a tile that just
 				// left the top of the loop. That tile reappears at the bottom and takes a level 35
 				// lower, which keeps the 35 tiles on consecutive numbers.
-				if (previousY > 787.5f) { // yukari
+				if (previousY >= 787.5f) { // yukari
 					resort = true;
 					int tempLvl = temp.transform.GetComponent<Level> ().lvl;
 					tempLvl = tempLvl - 35;

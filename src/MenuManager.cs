@@ -21,6 +21,12 @@ public class MenuManager : MonoBehaviour {
 	public GameObject infiniteLifeSign;
 	public GameObject refillHolder;
 
+	/// <summary>
+	/// The login runs on the first visit to the Menu in a run of the app; later visits keep its
+	/// data and what the test menu set (the login data would reset the game time).
+	/// </summary>
+	public static bool loggedIn;
+
 	private LanguageChanger langChanger;
 
 	void Start () {
@@ -33,10 +39,16 @@ public class MenuManager : MonoBehaviour {
 			// The bundled game data gives the initial life count before the login answers.
 			GameData.Apply(Resources.Load<TextAsset>("gamedata").text);
 			PlayerPrefsManager.SetLife(PlayerPrefsManager.GetMaxLife());
+			// RefillSystem parses the refill time whenever a life is missing, also when the test
+			// menu lowers the count before any life was lost.
+			PlayerPrefsManager.SetRefillTime(System.DateTime.Now.ToString());
 			PlayerPrefsManager.SetFirstTime(1);
 		}
 
-		GetComponent<FetchScript>().Login();
+		if (!loggedIn) {
+			loggedIn = true;
+			GetComponent<FetchScript>().Login();
+		}
 		LanguageScript.ChangeLanguage();
 		langChanger.SetTexts();
 		languageFlag.sprite = LanguageScript.GetFlag(PlayerPrefsManager.GetLanguage());
