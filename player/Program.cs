@@ -42,13 +42,13 @@ namespace Player
 			UnityHost.Step(Frame);
 		}
 
-		/// <summary>Runs one command; returns an error line, or null. After a scene load one more
-		/// frame runs, so the new scene's scripts have started.</summary>
+		/// <summary>Runs one command; returns an error line, or null. After a scene load (a new
+		/// Canvas) one more frame runs, so the new scene's scripts have started.</summary>
 		public static string Command(string line)
 		{
-			string scene = SceneManager.GetActiveScene().name;
+			var canvas = GameObject.Find("Canvas");
 			string error = Run(line);
-			if (SceneManager.GetActiveScene().name != scene) UnityHost.Step(Frame);
+			if (canvas == null || GameObject.Find("Canvas") != canvas) UnityHost.Step(Frame);
 			return error;
 		}
 

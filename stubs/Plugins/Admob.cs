@@ -48,6 +48,11 @@ namespace admob {
             return instance;
         }
 
+        /// <summary>Host-facing, for tests: forgets the instance, its loaded ads and its subscribers.</summary>
+        public static void Reset() {
+            instance = null;
+        }
+
         public void initAdmob(string bannerID, string fullID) {
         }
 
