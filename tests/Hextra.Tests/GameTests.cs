@@ -178,6 +178,19 @@ public class GameTests
 		Assert.Equal(0, UnityHost.ExceptionCount);
 	}
 
+	[Fact]
+	public void EverySecondGameOverPastLevelFiveShowsAnInterstitial()
+	{
+		Play(6);
+		UnityHost.Run(61);
+		Assert.DoesNotContain("[ad] interstitial shown", UnityHost.Output);
+		Scene.Tap(Popup + "/RetryButton");
+		Scene.Step(2);
+		UnityHost.Run(61);
+		Assert.Single(UnityHost.Output, "[ad] interstitial shown");
+		Assert.Equal(0, UnityHost.ExceptionCount);
+	}
+
 	[Theory]
 	// Each length lists up to its mission count + 3 unfound words; rows without words are hidden.
 	[InlineData(1, "3:5 4:4")]
