@@ -54,9 +54,7 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static string GetString(string key) { return values.TryGetValue(key, out var v) && v is string s ? s : ""; }
 		public static void SetString(string key, string value) { values[key] = value; }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static void DeleteAll() { values.Clear(); }
-		public static void Save() { }
 	}
 
 	public class TextAsset : Object
@@ -186,11 +184,9 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool isPlaying { get; private set; }
-
-		public void Play() { isPlaying = true; Debug.Log("[sound] " + clip?.name); }
-		public void PlayDelayed(float delay) { isPlaying = true; Debug.Log("[sound] " + clip?.name + " (after " + delay + " s)"); }
-		public void Stop() { isPlaying = false; }
+		public void Play() { Debug.Log("[sound] " + clip?.name); }
+		public void PlayDelayed(float delay) { Debug.Log("[sound] " + clip?.name + " (after " + delay + " s)"); }
+		public void Stop() { }
 	}
 
 	/// <summary>Records the state it plays; a clip the host registered sends its end event.</summary>

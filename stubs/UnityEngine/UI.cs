@@ -27,7 +27,6 @@ namespace UnityEngine.EventSystems
 	public class PointerEventData : BaseEventData
 	{
 		public Vector2 position;
-		public GameObject pointerPress;
 
 		public PointerEventData(EventSystem eventSystem) { }
 	}

@@ -145,7 +145,7 @@ namespace UnityEngine
 		static bool Pointer<T>(GameObject go, Action<T, PointerEventData> call) where T : class
 		{
 			if (go == null || !go.activeInHierarchy || !EventSystemOn()) return false;
-			var data = new PointerEventData(null) { position = go.transform.position, pointerPress = go };
+			var data = new PointerEventData(null) { position = go.transform.position };
 			for (var t = go.transform; t != null; t = t.parent)
 			{
 				var handlers = t.gameObject.GetComponents<T>().Where(h => !(h is Behaviour b) || b.isActiveAndEnabled).ToList();
