@@ -10,6 +10,10 @@ public class FontController : MonoBehaviour {
 	private int designedSize;
 
 	void Awake () {
+		// Fit may have run first on a text that was never active; its designed size is kept.
+		if (text != null) {
+			return;
+		}
 		text = GetComponent<Text>();
 		designedSize = text.fontSize;
 	}
