@@ -86,7 +86,6 @@ public class MenuManager : MonoBehaviour {
 
 	public void StartButtonOnClick () {
 		if (PlayerPrefsManager.GetLife() > 0 || PlayerPrefsManager.GetInfiniteLife() != 0) {
-			SoundManager.instance.GameStart();
 			Utils.LoadScene("game");
 		} else {
 			// Without a life the shop opens, where lives can be bought or earned.

@@ -19,9 +19,11 @@ public class GameTests
 	{
 		Scene.Open();
 		PlayerPrefsManager.SetLevel(level);
+		UnityHost.Output.Clear();
 		Scene.Tap("Canvas/StartButton");
 		Scene.Step(2);
 		Assert.Equal("Game", SceneManager.GetActiveScene().name);
+		Assert.Single(UnityHost.Output, "[sound] GameStart");
 	}
 
 	static GameObject Letter(string rc) { return Scene.Find(Board + rc); }
