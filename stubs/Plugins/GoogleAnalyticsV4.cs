@@ -10,41 +10,33 @@ public class GoogleAnalyticsV4 : MonoBehaviour {
 	}
 
 	public void LogScreen(AppViewHitBuilder builder) {
-		Debug.Log("[analytics] screen " + builder.GetScreenName());
+		Debug.Log("[analytics] screen " + builder.screenName);
 	}
 
 	public void LogEvent(EventHitBuilder builder) {
-		Debug.Log("[analytics] event " + builder.GetEventCategory() + "/" + builder.GetEventAction() + "/" +
-			builder.GetEventLabel() + "/" + builder.GetEventValue());
+		Debug.Log("[analytics] event " + builder.eventCategory + "/" + builder.eventAction + "/" +
+			builder.eventLabel + "/" + builder.eventValue);
 	}
 }
 
 public class AppViewHitBuilder {
-	private string screenName = "";
+	internal string screenName = "";
 
 	public AppViewHitBuilder SetScreenName(string screenName) {
 		this.screenName = screenName;
 		return this;
 	}
-
-	public string GetScreenName() {
-		return screenName;
-	}
 }
 
 public class EventHitBuilder {
-	private string eventCategory = "";
-	private string eventAction = "";
-	private string eventLabel = "";
-	private long eventValue;
+	internal string eventCategory = "";
+	internal string eventAction = "";
+	internal string eventLabel = "";
+	internal long eventValue;
 
 	public EventHitBuilder SetEventCategory(string eventCategory) {
 		this.eventCategory = eventCategory;
 		return this;
-	}
-
-	public string GetEventCategory() {
-		return eventCategory;
 	}
 
 	public EventHitBuilder SetEventAction(string eventAction) {
@@ -52,25 +44,13 @@ public class EventHitBuilder {
 		return this;
 	}
 
-	public string GetEventAction() {
-		return eventAction;
-	}
-
 	public EventHitBuilder SetEventLabel(string eventLabel) {
 		this.eventLabel = eventLabel;
 		return this;
 	}
 
-	public string GetEventLabel() {
-		return eventLabel;
-	}
-
 	public EventHitBuilder SetEventValue(long eventValue) {
 		this.eventValue = eventValue;
 		return this;
-	}
-
-	public long GetEventValue() {
-		return eventValue;
 	}
 }
