@@ -93,12 +93,13 @@ public class BadgeAnimation : MonoBehaviour
     }
 
     /// <summary>
-    /// Badge index is one less than the first boss level the player has not passed. It stays 0 if
-    /// every boss level is passed.
+    /// Badge index is one less than the first boss level the player has not passed. It is the last
+    /// badge if every boss level is passed.
     /// </summary>
     private void calculateBadge()
     {
         int level = PlayerPrefsManager.GetLevel();
+        badge = GameData.bossLevels.Count - 1;
         for (int i = 0; i < GameData.bossLevels.Count; i++)
         {
             BossLevel bl = GameData.bossLevels[i];

@@ -107,6 +107,14 @@ public class LevelsController : MonoBehaviour {
 		ColorUtility.TryParseHtmlString("#00C700", out playerColor);
 		ColorUtility.TryParseHtmlString("#3B5998", out friendColor);
 
+        currentLevel = PlayerPrefsManager.GetLevel().ToString();
+		levelNumber = int.Parse (currentLevel);
+		// When arriving with the next button active, the stored level has already been advanced.
+		// The map starts one level back so the advance can be animated.
+		if(nextButtonActive == 1){
+			levelNumber--;
+			currentLevel = levelNumber.ToString();
+		}
 		// One entry per character of bonuses. Levels at or below the current level get 0, so
 		// bonuses already passed show no marker. Each character must be a single digit, or
 		// int.Parse throws.
@@ -138,14 +146,6 @@ public class LevelsController : MonoBehaviour {
          }
 
 
-        currentLevel = PlayerPrefsManager.GetLevel().ToString();
-		levelNumber = int.Parse (currentLevel);
-		// When arriving with the next button active, the stored level has already been advanced.
-		// The map starts one level back so the advance can be animated.
-		if(nextButtonActive == 1){
-			levelNumber--;
-			currentLevel = levelNumber.ToString();
-		}
         Init();
 
 

@@ -51,6 +51,7 @@ public class LevelsTests
 		Assert.Equal(25, PlayerTile().GetComponent<Level>().lvl);
 		Assert.Equal("25", Scene.Text(Holder + "/25/Player/LevelFrame/LevelText"));
 		Assert.False(Scene.Active(Holder + "/25/Bonus"));
+		Assert.True(Scene.Active(Holder + "/17/Tiles/Plain"));
 		Assert.True(Scene.Active(Holder + "/34/Bonus") && Scene.Active(Holder + "/34/Tiles/Bonus"));
 		Assert.True(Scene.Active(Holder + "/20/Tiles/Boss2") && Scene.Active(Holder + "/20/Glow"));
 		Assert.False(Usable("NextButton"));
@@ -118,17 +119,19 @@ public class LevelsTests
 		Assert.Equal(0, UnityHost.ExceptionCount);
 	}
 
-	[Fact]
-	public void PassingABossLevelFliesItsBadgeOntoThePlayer()
+	[Theory]
+	[InlineData(10, 0f, "Badge0")]
+	[InlineData(20, 1f, "Badge1")]
+	public void PassingABossLevelFliesItsBadgeOntoThePlayer(int boss, float before, string badge)
 	{
-		Win(10);
-		Assert.Equal(0f, Badge().color.a);
+		Win(boss);
+		Assert.Equal(before, Badge().color.a);
 		UnityHost.Run(0.8f);
 		Assert.True(Scene.Active("Canvas/BadgeAnimation"));
 		UnityHost.Run(5);
 		Assert.False(Scene.Active("Canvas/BadgeAnimation"));
-		Assert.Equal(11, PlayerTile().GetComponent<Level>().lvl);
-		Assert.Equal(("Badge0", 1f), (Badge().sprite.name, Badge().color.a));
+		Assert.Equal(boss + 1, PlayerTile().GetComponent<Level>().lvl);
+		Assert.Equal((badge, 1f), (Badge().sprite.name, Badge().color.a));
 		Assert.Equal(0, UnityHost.ExceptionCount);
 	}
 

@@ -16,6 +16,7 @@ public static class Scene
 		UnityHost.Echo = false;
 		GameManager.watchandcontinue = false;
 		LevelsController.nextButtonActive = 0;
+		LevelsController.levelNumber = 0;
 		AdManager.currentCount = 0;
 		ShopScript.shopItems = null;
 		// A fresh ad plug-in, so no rewarded-video handler of an earlier test's scene is called.
