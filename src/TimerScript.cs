@@ -126,11 +126,11 @@ public class TimerScript : MonoBehaviour {
 	public void OnApplicationPause(bool paused){
 
 		if(paused){
-			// Time spent in the background is subtracted on resume, so the countdown keeps running
-			// while the app is suspended.
+			// Time spent in the background while the timer runs is subtracted on resume, so the
+			// countdown keeps running while the app is suspended.
 			this.pauseTime = DateTime.Now;
 		}
-		else{
+		else if(running && pauseTime != default(DateTime)){
 			var newTime = DateTime.Now;
 			var diff = newTime - this.pauseTime;
 			timer -= (float)diff.TotalSeconds;

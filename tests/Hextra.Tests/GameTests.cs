@@ -215,6 +215,8 @@ public class GameTests
 	public void TimerColoursPulseAndCallsGameOverOnce()
 	{
 		Play();
+		// A resume with no pause before it takes no time off.
+		UnityHost.ApplicationPause(false);
 		var timer = Scene.Find("Canvas/Timer/TimerText").GetComponent<Text>();
 		var pulse = Scene.Find("Canvas/Timer").GetComponent<Animator>();
 		UnityHost.Run(30);
