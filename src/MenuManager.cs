@@ -41,7 +41,7 @@ public class MenuManager : MonoBehaviour {
 			PlayerPrefsManager.SetLife(PlayerPrefsManager.GetMaxLife());
 			// RefillSystem parses the refill time whenever a life is missing, also when the test
 			// menu lowers the count before any life was lost.
-			PlayerPrefsManager.SetRefillTime(System.DateTime.Now.ToString());
+			PlayerPrefsManager.SetRefillTime(System.DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			PlayerPrefsManager.SetFirstTime(1);
 		}
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class PlayerPrefsManager
@@ -144,7 +145,7 @@ public class PlayerPrefsManager
             // keep the earlier start time.
             if (GetLife() == GetMaxLife())
             {
-                SetRefillTime(DateTime.Now.ToString());
+                SetRefillTime(DateTime.Now.ToString(CultureInfo.InvariantCulture));
             }
             // GetLife clamps only the upper bound, so this can go below zero; the check after the
             // block resets it to 0.
@@ -156,8 +157,8 @@ public class PlayerPrefsManager
             // notification in 3000 s.
             int seconds = missingLives * GetRefillSeconds();
             // The refill time is saved with DateTime.ToString and read back with DateTime.Parse,
-            // so both depend on the current culture's date format.
-            TimeSpan difference = DateTime.Now - DateTime.Parse(GetRefillTime());
+            // both in the invariant culture, so a change of the device's locale reads it the same.
+            TimeSpan difference = DateTime.Now - DateTime.Parse(GetRefillTime(), CultureInfo.InvariantCulture);
             NotificationSystem.CreateNewNotification(seconds - (int)(difference.TotalSeconds));
         }
         if (GetLife() < 0)

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -49,7 +50,7 @@ public class RefillSystem : MonoBehaviour {
    				if(amountOfIntervals > 0){
    					PlayerPrefsManager.SetLife(PlayerPrefsManager.GetLife() + amountOfIntervals);
    					StartCoroutine(HeartBeatAnimation());
-   					PlayerPrefsManager.SetRefillTime(System.DateTime.Now.ToString());
+   					PlayerPrefsManager.SetRefillTime(lostLifeTime.AddSeconds(amountOfIntervals * refillTime).ToString(CultureInfo.InvariantCulture));
    					ParseDateString();
    				}
    			}
@@ -86,7 +87,7 @@ public class RefillSystem : MonoBehaviour {
 
    	void ParseDateString(){
    		if(PlayerPrefsManager.GetLife() < PlayerPrefsManager.GetMaxLife()){
-   			lostLifeTime = DateTime.Parse(PlayerPrefsManager.GetRefillTime());
+   			lostLifeTime = DateTime.Parse(PlayerPrefsManager.GetRefillTime(), CultureInfo.InvariantCulture);
    		}
    	}
 }

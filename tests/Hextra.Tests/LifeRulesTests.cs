@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Assets.SimpleAndroidNotifications;
 using UnityEngine;
 using Xunit;
@@ -27,15 +28,15 @@ public class LifeRulesTests
 		PlayerPrefsManager.SetLife(5);
 		PlayerPrefsManager.LoseLife(1);
 		Assert.Equal(4, PlayerPrefsManager.GetLife());
-		var started = DateTime.Parse(PlayerPrefsManager.GetRefillTime());
+		var started = DateTime.Parse(PlayerPrefsManager.GetRefillTime(), CultureInfo.InvariantCulture);
 		Assert.True((DateTime.Now - started).TotalSeconds < 5);
 		Assert.InRange(NotificationManager.Pending.Delay.TotalSeconds, 1795, 1800);
 
-		PlayerPrefsManager.SetRefillTime(DateTime.Now.AddSeconds(-600).ToString());
+		PlayerPrefsManager.SetRefillTime(DateTime.Now.AddSeconds(-600).ToString(CultureInfo.InvariantCulture));
 		PlayerPrefsManager.LoseLife(1);
 		Assert.Equal(3, PlayerPrefsManager.GetLife());
 		// Not from full: the clock keeps its start; two missing lives, 600 s already gone.
-		Assert.True((DateTime.Now - DateTime.Parse(PlayerPrefsManager.GetRefillTime())).TotalSeconds >= 599);
+		Assert.True((DateTime.Now - DateTime.Parse(PlayerPrefsManager.GetRefillTime(), CultureInfo.InvariantCulture)).TotalSeconds >= 599);
 		Assert.InRange(NotificationManager.Pending.Delay.TotalSeconds, 2995, 3000);
 		Assert.Equal(LanguageScript.NotificationMessage, NotificationManager.Pending.Message);
 	}
@@ -44,7 +45,7 @@ public class LifeRulesTests
 	public void LivesNeverGoBelowZero()
 	{
 		PlayerPrefsManager.SetLife(1);
-		PlayerPrefsManager.SetRefillTime(DateTime.Now.ToString());
+		PlayerPrefsManager.SetRefillTime(DateTime.Now.ToString(CultureInfo.InvariantCulture));
 		PlayerPrefsManager.LoseLife(3);
 		Assert.Equal(0, PlayerPrefsManager.GetLife());
 	}

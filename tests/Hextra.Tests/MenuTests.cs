@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -71,7 +72,7 @@ public class MenuTests
 		Assert.Equal("4", Scene.Text("Canvas/LifeButton/LifeText"));
 		Assert.True(Scene.Active("Canvas/LifeButton/RefillHolder"));
 		Assert.Matches("^00:0[01]:[0-5][0-9]$", Scene.Text("Canvas/LifeButton/RefillHolder/RefillTimeText"));
-		PlayerPrefsManager.SetRefillTime(DateTime.Now.AddSeconds(-61).ToString());
+		PlayerPrefsManager.SetRefillTime(DateTime.Now.AddSeconds(-61).ToString(CultureInfo.InvariantCulture));
 		Scene.Step(2);
 		Assert.Equal("5", Scene.Text("Canvas/LifeButton/LifeText"));
 		Assert.False(Scene.Active("Canvas/LifeButton/RefillHolder"));
@@ -110,10 +111,10 @@ public class MenuTests
 	{
 		PlayerPrefsManager.SetRefillSeconds(60);
 		PlayerPrefsManager.SetLife(1);
-		PlayerPrefsManager.SetRefillTime(DateTime.Now.AddSeconds(-130).ToString());
+		PlayerPrefsManager.SetRefillTime(DateTime.Now.AddSeconds(-130).ToString(CultureInfo.InvariantCulture));
 		Scene.Load("Menu");
 		Assert.Equal(3, PlayerPrefsManager.GetLife());
-		PlayerPrefsManager.SetRefillTime(DateTime.Now.AddSeconds(-600).ToString());
+		PlayerPrefsManager.SetRefillTime(DateTime.Now.AddSeconds(-600).ToString(CultureInfo.InvariantCulture));
 		Scene.Step(2);
 		Assert.Equal(5, PlayerPrefsManager.GetLife());
 		Assert.Equal("5", Scene.Text("Canvas/LifeButton/LifeText"));
