@@ -36,7 +36,7 @@ public class BonusAnimationScript : MonoBehaviour
             PlayerPrefsManager.SetRefillReduceBonus(PlayerPrefsManager.GetRefillReduceBonus() + int.Parse(b.quantity));
         }
 
-        transform.SetParent(transform);
+        transform.SetParent(transform.parent);
         transform.localScale = Vector3.one;
         transform.localPosition = Vector3.zero;
         transform.name = "PurchaseAnimation";

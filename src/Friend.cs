@@ -50,15 +50,18 @@ public class Friend
             _data += "Data : " + w.data.ToString() + "\n";
             // An image under 30 px high is taken as a failed or default picture, and the
             // "PlaceHolder" resource is used instead.
-            if (w.texture.height < 30)
+            Texture2D picture = w.texture;
+            if (picture.height < 30)
             {
+                Object.Destroy(picture);
                 tex = Resources.Load("PlaceHolder") as Texture2D;
 
             }
             else
             {
-                tex = w.texture;
+                tex = picture;
             }
+            w.Dispose();
         }
     }
 }

@@ -44,12 +44,12 @@ public class Glow : MonoBehaviour {
     {
         float time = 0;
         Color lerpColor = Color.white;
-        // PingPong keeps time in 0 to 1. The loop ends once the fade nearly reaches target, then
+        // Clamp01 keeps time in 0 to 1. The loop ends once the fade nearly reaches target, then
         // starts the next pair, so the colours cycle for as long as the object is enabled.
         while (time < 0.99f)
         {
             time += speed * Time.deltaTime;
-            time = Mathf.PingPong(time, 1);
+            time = Mathf.Clamp01(time);
             lerpColor = Color.Lerp(current, target, time);
             image.color = lerpColor;
             topGlow.color = lerpColor;

@@ -173,6 +173,7 @@ public class ShopScript : MonoBehaviour {
             rewardtype="freelife";
             AdManager.ShowRewardedVideo ();
             // The reward is applied later by onRewardedEvent, according to rewardtype.
+            admob.Admob.Instance ().rewardedVideoEventHandler-= onRewardedEvent;
             admob.Admob.Instance ().rewardedVideoEventHandler+= onRewardedEvent;
         }
     }
@@ -273,6 +274,7 @@ public class ShopScript : MonoBehaviour {
         rewardtype="continue";
         if (AdManager.IsRewardedVideoReady()) {
             AdManager.ShowRewardedVideo ();
+            admob.Admob.Instance ().rewardedVideoEventHandler-= onRewardedEvent;
             admob.Admob.Instance ().rewardedVideoEventHandler+= onRewardedEvent;
         }
     }
@@ -321,6 +323,10 @@ public class ShopScript : MonoBehaviour {
                 }
             }
         } else { // Default values before the shop item fetching result comes
+            foreach (GameObject item in itemsWillBeDestroyed) {
+                Destroy(item);
+            }
+            itemsWillBeDestroyed = new List<GameObject> ();
             // The default layout uses five Menu slots and two Game slots, so itemPositions needs
             // at least that many entries.
             if (SceneManager.GetActiveScene().name == "Menu") {

@@ -51,7 +51,9 @@ public class SoundManager : MonoBehaviour {
 	public void TouchSound(){
 		if (PlayerPrefsManager.GetSound() != 0) {
 			sounds [touchIndex].Play ();
-			touchIndex++;
+			if (touchIndex < 22) {
+				touchIndex++;
+			}
 		}
 	}
 
