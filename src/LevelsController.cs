@@ -132,8 +132,7 @@ public class LevelsController : MonoBehaviour {
 		if (GameData.bossLevels != null) {
 			for (int i = 0; i < GameData.bossLevels.Count; i++)
 			{
-				BossLevel temp = GameData.bossLevels [i];
-				bonusInts [temp.level] = i + 2;
+				bonusInts [GameData.bossLevels [i].level] = i + 2;
 			}
 		}
 		AdManager.ShowBanner();
@@ -192,7 +191,6 @@ public class LevelsController : MonoBehaviour {
 	IEnumerator openWaveAnimation(){
 		swapping = true;
 		splitAmount=0;
-		float timeInterval = Time.deltaTime;
 		GameObject container = scroller.GetChild (0).gameObject;
 		// splitRange bounds the total lift. Tiles above the current level rise at full speed and
 		// the current tile at half speed, which opens a gap. The loop stops at the current tile,
@@ -225,10 +223,8 @@ public class LevelsController : MonoBehaviour {
         yield return new WaitForSeconds (0.4f);
 
 		float waitTime = 0f;
-		float gap = 22.5f;
 		int currentLevelIndex = -1;
 		GameObject anchor = null;
-        bool flag= false;
 		Vector2 anchorPosition = Vector2.zero;
 		GameObject container = scroller.GetChild (0).gameObject;
 		for (int i = 0; i < container.transform.childCount; i++) {
@@ -240,7 +236,6 @@ public class LevelsController : MonoBehaviour {
                 // so tiles below it start at the same time.
                 anchor = container.transform.GetChild (i-1).gameObject;
 				currentLevelIndex = i;
-                flag = true;
 				anchorPosition = anchor.GetComponent<RectTransform>().anchoredPosition;
 				waitTime = 0.04f;
 			}
@@ -263,7 +258,7 @@ public class LevelsController : MonoBehaviour {
 		if (isBonus(levelNumber)) {
 			Destroy (curLevel.transform.Find("Bonus(Clone)").gameObject);
 			shadow.GetComponent<FadeAnimation>().fadeIn();
-			GameObject bon = (GameObject)Instantiate (BonusLevel);
+			GameObject bon = Instantiate (BonusLevel);
 			bon.transform.GetComponent<BonusAnimationMove>().setPosition(curLevel.transform.Find("Bonus/Question").transform.position);
 			bon.transform.parent = GameObject.Find ("Canvas").transform;
 			curLevel.transform.Find ("Bonus").gameObject.SetActive (false);
@@ -284,7 +279,6 @@ public class LevelsController : MonoBehaviour {
 		}
 		swapping = true;
 		splitAmount=0;
-		float timeInterval = Time.deltaTime;
 
 		GameObject container = scroller.GetChild (0).gameObject;
 		for (int i = 0; i < container.transform.childCount; i++) {
@@ -345,7 +339,7 @@ public class LevelsController : MonoBehaviour {
 		calculatePositions();
 		if (isBonus(levelNumber)) {
 			shadow.GetComponent<FadeAnimation>().fadeIn();
-			GameObject bon = (GameObject)Instantiate (BonusLevel);
+			GameObject bon = Instantiate (BonusLevel);
 			bon.transform.GetComponent<BonusAnimationMove>().setPosition(curLevel.transform.Find("Bonus/Question").transform.position);
 			bon.transform.parent = GameObject.Find ("Canvas").transform;
 			curLevel.transform.Find ("Bonus").gameObject.SetActive (false);
@@ -362,7 +356,6 @@ public class LevelsController : MonoBehaviour {
 		GameObject container = scroller.GetChild (0).gameObject;
 		GameObject currentLvl = null;
 		nextLvl = null;
-		bool flag = true;
 		// Each child after the current tile is taken as the next level, so the current level must
 		// not be the last child or GetChild(i + 1) throws.
 		for (int i = 0; i < container.transform.childCount; i++) {
@@ -375,7 +368,6 @@ public class LevelsController : MonoBehaviour {
 		}
 		curLevel = currentLvl;
 
-        bool bonusLevelFlag = true;
         float procces = splitRange;
 		float currentStartPosition = currentLvl.transform.position.y;
 		float nextStartPosition = nextLvl.transform.position.y;
@@ -394,7 +386,7 @@ public class LevelsController : MonoBehaviour {
 					nextLvl.transform.Find ("Bonus").gameObject.SetActive (false);
 					curLevel.transform.Find ("Bonus").gameObject.SetActive (true);
 
-					GameObject dummyBonus = (GameObject)Instantiate (curLevel.transform.Find ("Bonus").gameObject);
+					GameObject dummyBonus = Instantiate (curLevel.transform.Find ("Bonus").gameObject);
 					dummyBonus.transform.parent = curLevel.transform;
 					dummyBonus.transform.position = curLevel.transform.Find ("Bonus").gameObject.transform.position;
 					dummyBonus.transform.localScale = curLevel.transform.Find ("Bonus").gameObject.transform.localScale;
@@ -430,10 +422,10 @@ public class LevelsController : MonoBehaviour {
 		// The drop destinations trade places by one gap (22.5), so the fall-back moves each tile
 		// into its new slot.
 		Vector2 tempPosition = currentLvl.transform.GetComponent<LevelsDropAnimation> ().getDestination();
-		tempPosition.y = tempPosition.y + 22.5f;
+		tempPosition.y = tempPosition.y + gap;
 		currentLvl.transform.GetComponent<LevelsDropAnimation> ().SetDestination (tempPosition);
 		tempPosition = nextLvl.transform.GetComponent<LevelsDropAnimation> ().getDestination();
-		tempPosition.y = tempPosition.y - 22.5f;
+		tempPosition.y = tempPosition.y - gap;
 		nextLvl.transform.GetComponent<LevelsDropAnimation> ().SetDestination (tempPosition);
 
 		StartCoroutine(closeWaveAnimation());
@@ -443,7 +435,7 @@ public class LevelsController : MonoBehaviour {
 		GameObject container = scroller.GetChild (0).gameObject;
 		for (int i = 0; i < container.transform.childCount; i++) {
 			GameObject temp = container.transform.GetChild(i).gameObject;
-			temp.transform.localPosition = new Vector3 (temp.transform.localPosition.x, i * 22.5f, temp.transform.localPosition.z);
+			temp.transform.localPosition = new Vector3 (temp.transform.localPosition.x, i * gap, temp.transform.localPosition.z);
 		}
 	}
 
@@ -454,14 +446,12 @@ public class LevelsController : MonoBehaviour {
 		// they are.
 		if (animationDone == true && swapping == false) {
 			if (isTouching == false) {
-				float temppp = move.y;
-				GameObject tempContainer = levelContainer.transform.GetChild (levelContainer.transform.childCount - 1).gameObject;
-				int tempLevel = tempContainer.transform.GetComponent<Level> ().lvl;
+				int highestLevel = levelContainer.transform.GetChild (levelContainer.transform.childCount - 1).GetComponent<Level> ().lvl;
 				// The bottom child is the tile holding the highest level. If that is more than 50
 				// above the player's level, the coasting speed is set so the column drifts back. A
 				// gap of 60 gives a move.y of 50 per frame, and the same test is run again on the
 				// next frame.
-				int delta = tempLevel - levelNumber;
+				int delta = highestLevel - levelNumber;
 				if (delta > 50) {
 					move.y = (delta - 50) * 5;
 					
@@ -491,7 +481,6 @@ public class LevelsController : MonoBehaviour {
 
 				temp.transform.localPosition = localPosition;
 
-				float newY = localPosition.y;
 				
 
 				// The test uses the y from before wrapping, so it holds only for a tile that just
@@ -544,7 +533,7 @@ public class LevelsController : MonoBehaviour {
 	void checkBottom () {
 		int tempp = scroller.transform.GetChild (0).transform.GetChild (0).transform.GetComponent<Level> ().lvl;
 		if (tempp<= -1 &&  move.y>0) {
-			float tempY = 22.5f*(-1 - tempp) + scroller.transform.GetChild (0).transform.GetChild (0).transform.localPosition.y;
+			float tempY = gap*(-1 - tempp) + scroller.transform.GetChild (0).transform.GetChild (0).transform.localPosition.y;
 			move.y = -1*tempY;
 			for( int i=0;i<levels.Count;i++){
 
@@ -563,10 +552,9 @@ public class LevelsController : MonoBehaviour {
 	}
 
 	void checkBottom2 () {
-		int bottom =scroller.transform.GetChild (0).transform.GetChild (0).transform.GetComponent<Level> ().lvl;
 		int top =scroller.transform.GetChild (0).transform.GetChild (15).transform.GetComponent<Level> ().lvl;
 
-		float targetY = (top + 1) * 22.5f; 
+		float targetY = (top + 1) * gap; 
 
 		if (move.y > 0 && targetY<scroller.transform.GetChild (0).transform.GetChild (15).transform.position.y) {
 
@@ -574,11 +562,10 @@ public class LevelsController : MonoBehaviour {
 
 				GameObject temp = scroller.transform.GetChild (0).transform.GetChild (i).gameObject;
 
-				float nextYForThisGameObject = (temp.transform.GetComponent<Level> ().lvl + 1) * 22.5f;
+				float nextYForThisGameObject = (temp.transform.GetComponent<Level> ().lvl + 1) * gap;
 
 				if (temp.transform.localPosition.y > nextYForThisGameObject) {
 
-					int tempLvl = 0;
 					temp.transform.localPosition = new Vector3(0, nextYForThisGameObject,0);
 
 				}
@@ -594,7 +581,6 @@ public class LevelsController : MonoBehaviour {
 	void sort2(){
 
 		GameObject container = scroller.transform.GetChild (0).gameObject;
-		int tempCount = container.transform.childCount;
 		// This is a swap-based ordering pass that puts lower levels at lower sibling indices. It
 		// also refreshes each tile's markers as it goes.
 		for (int i = 0; i < container.transform.childCount; i++) {
@@ -620,11 +606,11 @@ public class LevelsController : MonoBehaviour {
 		GameObject container = scroller.transform.GetChild (0).gameObject;
 		for (int i = container.transform.childCount - 1; i <= 0; i--) {
 			GameObject temp = container.transform.GetChild (i).gameObject;
-			int sibDestination = 34-(int)(temp.transform.localPosition.y / 22.5f);
+			int sibDestination = 34-(int)(temp.transform.localPosition.y / gap);
 			if (sibDestination < i) {
 				i++;
 			}
-			temp.transform.SetSiblingIndex (34-(int)(temp.transform.localPosition.y / 22.5f));
+			temp.transform.SetSiblingIndex (34-(int)(temp.transform.localPosition.y / gap));
 
 		}
 	}
@@ -779,8 +765,7 @@ public class LevelsController : MonoBehaviour {
 
 
 	private GameObject InstantiateLevel(int index, bool willAnimate, bool asFirstChild){
-		GameObject temp2 = Instantiate (levelPrefab) as GameObject;
-		Sprite SpriteToReplace = LanguageScript.GetFlag (PlayerPrefsManager.GetLanguage ());
+		GameObject temp2 = Instantiate (levelPrefab);
 		temp2.transform.Find ("Friend/Rank/Mask/Flag").transform.GetComponent<Image> ().sprite = langFlag;
 		temp2.transform.Find ("Player/Rank/Mask/Flag").transform.GetComponent<Image> ().sprite = langFlag;
 		temp2.transform.Find ("Rank/Frame/Flag").transform.GetComponent<Image> ().sprite = langFlag;
@@ -794,8 +779,7 @@ public class LevelsController : MonoBehaviour {
 		temp2.transform.SetParent (levelHolder);
 		// Tiles are spaced 22.5 apart, with the first tile at y 0. With an offset of 3, level 4
 		// sits at 0 and level 5 at 22.5.
-		Vector3 position = new Vector3 (0, (index - 1 - levelOffset) * gap, 0);
-		temp2.transform.localPosition = position;
+		temp2.transform.localPosition = new Vector3 (0, (index - 1 - levelOffset) * gap, 0);
 		temp2.transform.localScale = Vector3.one;
 		temp2.GetComponent<Level> ().lvl = index;
 		ParseBonusString (temp2);
@@ -862,9 +846,7 @@ public class LevelsController : MonoBehaviour {
         // Out-of-range levels, such as levels of 0 and below or levels past the bonus string, keep
         // whatever child was enabled before.
         if (localIndex < bonuses.Length && localIndex >= 0) {
-			int bonusInt = bonusInts [localIndex];
-
-			templv1.enableChildAt (bonusInt);
+			templv1.enableChildAt (bonusInts [localIndex]);
 		}
 
 			if (templv1.lvl < Level.maxLevel) {
@@ -881,11 +863,6 @@ public class LevelsController : MonoBehaviour {
 				}
 			}
 			if (templv1.lvl % levelMode == 0) {
-				Color colorTemp = tempLevel.transform.GetComponent<Level> ().levelColor;
-
-				// Moves each color channel halfway toward 0.9, giving a lighter shade.
-				colorTemp = new Color ((colorTemp.r + 0.9f) / 2f, (colorTemp.g + 0.9f) / 2f, (colorTemp.b + 0.9f) / 2f);
-
 				tempLevelText.gameObject.SetActive (true);
 				tempLevelText.GetComponent<Text> ().text = LanguageScript.LevelsScreenLevelText.Replace("%@",tempLevel.name);
 
