@@ -15,8 +15,8 @@ public class BackgroundColorController : MonoBehaviour
 
     Color backColor;
     Color gradColor;
-    Color GCOL;
-    Color DCOL;
+    Color bandColor;
+    Color nextBandColor;
 
     Image grad;
     Image back;
@@ -65,23 +65,23 @@ public class BackgroundColorController : MonoBehaviour
 
         int nextIndex = (colorIndex + 1 + backgroundColors.Length) % backgroundColors.Length;
 
-        GCOL = gradientColors[colorIndex];
-        DCOL = gradientColors[nextIndex];
+        bandColor = gradientColors[colorIndex];
+        nextBandColor = gradientColors[nextIndex];
 
-        float red = (GCOL.r * blend + DCOL.r * (1 - blend));
-        float green = (GCOL.g * blend + DCOL.g * (1 - blend));
-        float blue = (GCOL.b * blend + DCOL.b * (1 - blend));
+        float red = (bandColor.r * blend + nextBandColor.r * (1 - blend));
+        float green = (bandColor.g * blend + nextBandColor.g * (1 - blend));
+        float blue = (bandColor.b * blend + nextBandColor.b * (1 - blend));
 
         gradColor = new Color(red, green, blue);
 
         grad.color = gradColor;
 
-        GCOL = backgroundColors[colorIndex];
-        DCOL = backgroundColors[nextIndex];
+        bandColor = backgroundColors[colorIndex];
+        nextBandColor = backgroundColors[nextIndex];
 
-        red = (GCOL.r * blend + DCOL.r * (1 - blend));
-        green = (GCOL.g * blend + DCOL.g * (1 - blend));
-        blue = (GCOL.b * blend + DCOL.b * (1 - blend));
+        red = (bandColor.r * blend + nextBandColor.r * (1 - blend));
+        green = (bandColor.g * blend + nextBandColor.g * (1 - blend));
+        blue = (bandColor.b * blend + nextBandColor.b * (1 - blend));
 
         backColor = new Color(red, green, blue);
 

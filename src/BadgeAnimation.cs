@@ -102,7 +102,6 @@ public class BadgeAnimation : MonoBehaviour
         badge = GameData.bossLevels.Count - 1;
         for (int i = 0; i < GameData.bossLevels.Count; i++)
         {
-            BossLevel bl = GameData.bossLevels[i];
             if (level - 1 < GameData.bossLevels[i].level)
             {
                 badge = i - 1;

@@ -67,7 +67,6 @@ public class BadgeCalculator : MonoBehaviour
         int level = PlayerPrefsManager.GetLevel();
         for (int i = 0; i < GameData.bossLevels.Count; i++)
         {
-            BossLevel bl = GameData.bossLevels[i];
             if (level - 1 < GameData.bossLevels[i].level)
             {
                 badge = i - 1;

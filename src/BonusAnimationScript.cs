@@ -8,11 +8,11 @@ public class BonusAnimationScript : MonoBehaviour
     private float xSpeed;
     private float ySpeed;
     private float timer;
-    private bool clickFlag;
+    private bool canDismiss;
 
     private void Start()
     {
-        clickFlag = true;
+        canDismiss = true;
         // This throws if the current level has no bonus, because b is then null.
         Bonus b = Utils.getBonus(LevelsController.levelNumber);
         transform.Find("RotationHolder").localScale = Vector3.zero;
@@ -57,9 +57,9 @@ public class BonusAnimationScript : MonoBehaviour
         timer += Time.deltaTime;
         // Taps in the first 1.5 s are ignored, and only the first tap after that dismisses the
         // popup.
-        if (Input.GetMouseButtonDown(0) && timer > 1.5f && clickFlag)
+        if (Input.GetMouseButtonDown(0) && timer > 1.5f && canDismiss)
         {
-            clickFlag = false;
+            canDismiss = false;
             GetComponent<Animator>().Play("PurchaseCompletedDismiss");
             GameObject.Find("ShadowIso").transform.GetComponent<FadeAnimation>().fadeOut();
         }

@@ -20,17 +20,16 @@ public class FadeAnimator : MonoBehaviour {
 			currentTime = fadeTime;
 		}
 		// fadeTime must be above zero, or the division gives NaN or infinity.
-		float delta = currentTime / fadeTime;
-		float deltaAlpha = Mathf.Lerp(startAlpha, endAlpha, delta);
-		Color temp = Color.black;
-		temp.a = deltaAlpha;
-		panel.color = temp;
-		if(temp.a <= 0) {
+		float progress = currentTime / fadeTime;
+		Color color = Color.black;
+		color.a = Mathf.Lerp(startAlpha, endAlpha, progress);
+		panel.color = color;
+		if(color.a <= 0) {
 			isFading = false;
 			panel.gameObject.SetActive(false);
 		}
 		// Once fully opaque, the panel stays visible until FadeIn is called.
-		if(temp.a >= 1) {
+		if(color.a >= 1) {
 			isFading = false;
 		}
 	}

@@ -9,7 +9,7 @@ public class Friend
     public bool stranger { get; set; }
     public int place { get; set; }
     public Texture2D tex;
-    WWW w;
+    WWW request;
     string _data = string.Empty;
     string err = string.Empty;
 
@@ -34,23 +34,23 @@ public class Friend
         {
             try
             {
-                w = new WWW("http://graph.facebook.com/" + id + "/picture");
+                request = new WWW("http://graph.facebook.com/" + id + "/picture");
             }
             catch (System.Exception)
             {
 
             }
-            // If creating the request threw, w still holds the previous request or null.
-            yield return w;
-            foreach (var hName in w.responseHeaders)
+            // If creating the request threw, request still holds the previous request or null.
+            yield return request;
+            foreach (var header in request.responseHeaders)
             {
-                _data += "Key : " + hName.Key + "   Value: " + hName.Value + "\n";
+                _data += "Key : " + header.Key + "   Value: " + header.Value + "\n";
             }
-            _data += "Size : " + w.size.ToString() + "\n";
-            _data += "Data : " + w.data.ToString() + "\n";
+            _data += "Size : " + request.size.ToString() + "\n";
+            _data += "Data : " + request.data.ToString() + "\n";
             // An image under 30 px high is taken as a failed or default picture, and the
             // "PlaceHolder" resource is used instead.
-            Texture2D picture = w.texture;
+            Texture2D picture = request.texture;
             if (picture.height < 30)
             {
                 Object.Destroy(picture);
@@ -61,7 +61,7 @@ public class Friend
             {
                 tex = picture;
             }
-            w.Dispose();
+            request.Dispose();
         }
     }
 }

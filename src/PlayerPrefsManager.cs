@@ -213,12 +213,9 @@ public class PlayerPrefsManager
         PlayerPrefs.SetInt("adfreq", val);
     }
 
-    /// <summary>
-    /// The argument is stored as the bonus life count, despite its name.
-    /// </summary>
-    public static void SetBonusLife(int level)
+    public static void SetBonusLife(int val)
     {
-        PlayerPrefs.SetInt("bonuslife", level);
+        PlayerPrefs.SetInt("bonuslife", val);
     }
 
     public static int GetBonusLife()
@@ -226,9 +223,9 @@ public class PlayerPrefsManager
         return PlayerPrefs.GetInt("bonuslife");
     }
 
-    public static void SetInitLife(int level)
+    public static void SetInitLife(int val)
     {
-        PlayerPrefs.SetInt("initlife", level);
+        PlayerPrefs.SetInt("initlife", val);
     }
 
     public static int GetInitLife()

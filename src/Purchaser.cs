@@ -140,7 +140,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
         ShopScript.noadprice = m_StoreController.products.WithID(Purchaser.removeadsid).metadata.localizedPrice.ToString();
         ShopScript.permlifeprice = m_StoreController.products.WithID(Purchaser.permanentlifeid).metadata.localizedPrice.ToString();
         ShopScript.fillonelifeprice = m_StoreController.products.WithID(Purchaser.fillonelifeid).metadata.localizedPrice.ToString();
-        ShopScript.currency = m_StoreController.products.WithID("megabundle").metadata.isoCurrencyCode;
+        ShopScript.currency = m_StoreController.products.WithID(megabundleid).metadata.isoCurrencyCode;
         GetComponent<ShopScript>().CreateShopItems();
     }
 

@@ -42,8 +42,7 @@ public class RefillSystem : MonoBehaviour {
    			ParseDateString();
    			TimeSpan lifeTime = DateTime.Now - lostLifeTime;
    			try{
-   				double lifeTimeInSeconds = Math.Floor(lifeTime.TotalSeconds / refillTime);
-   				amountOfIntervals = Convert.ToInt32(lifeTimeInSeconds);
+   				amountOfIntervals = Convert.ToInt32(Math.Floor(lifeTime.TotalSeconds / refillTime));
    				int remainingSeconds = refillTime - (int)lifeTime.TotalSeconds;
    				SetTimerText(remainingSeconds);
 
@@ -64,10 +63,10 @@ public class RefillSystem : MonoBehaviour {
    		}
    	}
 
-   	void SetTimerText(int refreshTimer){
-		int Hours = (refreshTimer / 3600);
-		int Minutes = ((refreshTimer - Hours * 3600) / 60);
-		int Seconds = (refreshTimer - Hours * 3600 - Minutes * 60);
+   	void SetTimerText(int remainingSeconds){
+		int Hours = (remainingSeconds / 3600);
+		int Minutes = ((remainingSeconds - Hours * 3600) / 60);
+		int Seconds = (remainingSeconds - Hours * 3600 - Minutes * 60);
 
    		refillTimeText.text = LanguageScript.MenuLifeRefillText.Replace ("%H", Hours.ToString ("00")).Replace ("%M", Minutes.ToString ("00")).Replace ("%S", Seconds.ToString ("00"));
    	}

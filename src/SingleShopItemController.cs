@@ -57,7 +57,7 @@ public class SingleShopItemController : MonoBehaviour {
         currencyText.text = ShopScript.currency;
         buyButton.onClick.RemoveAllListeners();
 
-        if ((int)type == 0)
+        if (type == ShopItems.FREELIFE)
         {
             currencyText.gameObject.SetActive(false);
             Vector3 pos = priceText.transform.localPosition;
@@ -173,7 +173,7 @@ public class SingleShopItemController : MonoBehaviour {
         Image itemStars = purchaseAnimationObj.transform.Find("Stars").GetComponent<Image>();
         Image itemFrame = purchaseAnimationObj.transform.Find("RotationHolder").Find("Frame").GetComponent<Image>();
         Image itemFadeIn = purchaseAnimationObj.transform.Find("RotationHolder").Find("FadeIn").GetComponent<Image>();
-        if ((int)type == 0)
+        if (type == ShopItems.FREELIFE)
         {
             itemNameText.text = LanguageScript.ShopItemFreeLifeNameText;
             itemStars.color = new Color(145f / 255f, 211f / 255f, 51f / 255f);

@@ -54,16 +54,16 @@ public class SolutionScript : MonoBehaviour {
 		// Hides each letter row whose word list ended up empty, then restacks the visible rows 45
 		// units apart so no gaps remain.
 		for(int i = 0; i < letters.childCount; i++) {
-			Transform temp = letters.GetChild(i);
-			if(temp.Find("Words").GetComponent<Text>().text == string.Empty) {
-				temp.gameObject.SetActive(false);
+			Transform row = letters.GetChild(i);
+			if(row.Find("Words").GetComponent<Text>().text == string.Empty) {
+				row.gameObject.SetActive(false);
 			}
 		}
 		int count = 0;
 		for(int i = 0; i < letters.childCount; i++) {
-			Transform temp = letters.GetChild(i);
-			if(temp.gameObject.activeSelf) {
-				temp.localPosition = new Vector3(-156.7f, -45.0f * count, 0);
+			Transform row = letters.GetChild(i);
+			if(row.gameObject.activeSelf) {
+				row.localPosition = new Vector3(-156.7f, -45.0f * count, 0);
 				count++;
 			}
 		}
@@ -201,9 +201,9 @@ public class SolutionScript : MonoBehaviour {
 		{
 			// The boss type's first character must be a digit giving the required word length,
 			// e.g. "5letter" keeps only 5-letter words.
-			var num = Int32.Parse(bossLevel.type.Substring(0,1));
+			var requiredLength = Int32.Parse(bossLevel.type.Substring(0,1));
             foreach(var w in allWords) {
-				if(w.Length!= num)
+				if(w.Length!= requiredLength)
 				{
 					list.Remove(w);
 				}

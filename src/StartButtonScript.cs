@@ -30,7 +30,7 @@ public class StartButtonScript : MonoBehaviour {
         }
     }
     
-    public void SetAnimationState (bool cond) {
-        willAnimate = cond;
+    public void SetAnimationState (bool animate) {
+        willAnimate = animate;
     }
 }

@@ -24,11 +24,11 @@ public class TimerScript : MonoBehaviour {
 	
 	//pulse keeper
 	private bool pulseFlag;
-	private int pulseVariable;
+	private int lastPulsedSecond;
 
 	// Use this for initialization
 	void Start () {
-		pulseVariable = 0;
+		lastPulsedSecond = 0;
 
 		// With a 60-second game, the medium colour starts at 24 seconds and the low colour at 6.
 		timerMediumTimeThreshold = PlayerPrefsManager.GetGameTime() * 4.0f / 10.0f;
@@ -101,9 +101,9 @@ public class TimerScript : MonoBehaviour {
 		if (roundedTime <= timerLowTimeThreshold) {
 			// Pulses once per whole second while time is low, since the rounded value changes once
 			// a second.
-			if(pulseVariable != roundedTime)
+			if(lastPulsedSecond != roundedTime)
 			{
-				pulseVariable = roundedTime;
+				lastPulsedSecond = roundedTime;
 				this.Pulse();
 			}
 			timerText.color = timerLowTimeColor;
@@ -131,8 +131,7 @@ public class TimerScript : MonoBehaviour {
 			this.pauseTime = DateTime.Now;
 		}
 		else if(running && pauseTime != default(DateTime)){
-			var newTime = DateTime.Now;
-			var diff = newTime - this.pauseTime;
+			var diff = DateTime.Now - this.pauseTime;
 			timer -= (float)diff.TotalSeconds;
 		}
 

@@ -88,39 +88,37 @@ public class TouchRecognizer : MonoBehaviour {
 	/// <returns><c>true</c> if this instance can touch the specified go; otherwise, <c>false</c>.</returns>
 	/// <param name="go">Go.</param>
 	private bool CanTouch(GameObject go) {
-		// col1 and col2 hold the row and column of the last letter, and row1 and row2 those of the
-		// new one; the names do not match their content.
-		int row1, row2, col1, col2; //row and col numbers
-		GameObject temp = gm.GetLastTouchedLetter();
+		int newRow, newCol, lastRow, lastCol; //row and col numbers
+		GameObject lastLetter = gm.GetLastTouchedLetter();
 		
-		if(temp == null) {
+		if(lastLetter == null) {
 			return true;
 		}
 
 		//check neighbors via the name of the letter, LetterRowXColumnY
-		col1 = GetRowNumber(temp);
-		col2 = GetColumnNumber(temp);
-		row1 = GetRowNumber(go);
-		row2 = GetColumnNumber(go);
+		lastRow = GetRowNumber(lastLetter);
+		lastCol = GetColumnNumber(lastLetter);
+		newRow = GetRowNumber(go);
+		newCol = GetColumnNumber(go);
 		
 		// Same column, one or two rows apart, counts as a neighbour.
-		if(row1 == col1 + 1 && col2 == row2 ||
-		   row1 == col1 - 1 && col2 == row2 ||
-		   row1 == col1 + 2 && col2 == row2 ||
-		   row1 == col1 - 2 && col2 == row2) {
+		if(newRow == lastRow + 1 && lastCol == newCol ||
+		   newRow == lastRow - 1 && lastCol == newCol ||
+		   newRow == lastRow + 2 && lastCol == newCol ||
+		   newRow == lastRow - 2 && lastCol == newCol) {
 			return true;
 		}
 
 		// Diagonal neighbours depend on the parity of the last letter's row: even rows reach one
 		// column up, odd rows one column down.
-		if(col1 % 2 == 0) {
-			if(row1 == col1 + 1 && col2 == row2 + 1 ||
-			   row1 == col1 - 1 && col2 == row2 + 1) {
+		if(lastRow % 2 == 0) {
+			if(newRow == lastRow + 1 && lastCol == newCol + 1 ||
+			   newRow == lastRow - 1 && lastCol == newCol + 1) {
 				return true;
 			}
 		} else {
-			if(row1 == col1 - 1 && col2 == row2 - 1 ||
-			   row1 == col1 + 1 && col2 == row2 - 1) {
+			if(newRow == lastRow - 1 && lastCol == newCol - 1 ||
+			   newRow == lastRow + 1 && lastCol == newCol - 1) {
 				return true;
 			}
 		}
