@@ -35,12 +35,12 @@ public class LevelsController : MonoBehaviour {
 	private float gap;
 	private float dragSpeed;
 	private float speedLimit;
-	private float declerationRate;
+	private float decelerationRate;
 	private float firstTouch;
 	private float dragPos;
 	private float difference;
 	public static Vector3 move;
-	private int initalLevelCount;
+	private int initialLevelCount;
 	private int lowerIndex;
 	private int upperIndex;
 	private int levelMode;
@@ -49,7 +49,7 @@ public class LevelsController : MonoBehaviour {
 	private float splitRange=120f;
 	private float speed=400f;
 	private GameObject mid;
-	private bool spliting=false;
+	private bool splitting=false;
 	public static ArrayList levels;
 	private string currentLevel;
 	private float splitAmount=0;
@@ -531,9 +531,9 @@ public class LevelsController : MonoBehaviour {
 
 
 	void checkBottom () {
-		int tempp = scroller.transform.GetChild (0).transform.GetChild (0).transform.GetComponent<Level> ().lvl;
-		if (tempp<= -1 &&  move.y>0) {
-			float tempY = gap*(-1 - tempp) + scroller.transform.GetChild (0).transform.GetChild (0).transform.localPosition.y;
+		int bottomLevel = scroller.transform.GetChild (0).transform.GetChild (0).transform.GetComponent<Level> ().lvl;
+		if (bottomLevel<= -1 &&  move.y>0) {
+			float tempY = gap*(-1 - bottomLevel) + scroller.transform.GetChild (0).transform.GetChild (0).transform.localPosition.y;
 			move.y = -1*tempY;
 			for( int i=0;i<levels.Count;i++){
 
@@ -735,20 +735,20 @@ public class LevelsController : MonoBehaviour {
 
 
 		levels = new ArrayList();
-		initalLevelCount = 35;
+		initialLevelCount = 35;
 		lowerIndex = 1;
-		upperIndex = initalLevelCount;
+		upperIndex = initialLevelCount;
 		hole.localScale = Vector3.one;
 		gap = 22.5f;
 
 		dragSpeed = 0;
 		speedLimit = 1200;
-		declerationRate = 5;
+		decelerationRate = 5;
 
 		isTouching = false;
 
 		levelMode = 10;
-		for (int i = 0; i < initalLevelCount; i++) {
+		for (int i = 0; i < initialLevelCount; i++) {
 			levels.Add (InstantiateLevel (levelOffset +i+1, (!(nextButtonActive==1)), false));
 		}
 
@@ -765,50 +765,50 @@ public class LevelsController : MonoBehaviour {
 
 
 	private GameObject InstantiateLevel(int index, bool willAnimate, bool asFirstChild){
-		GameObject temp2 = Instantiate (levelPrefab);
-		temp2.transform.Find ("Friend/Rank/Mask/Flag").transform.GetComponent<Image> ().sprite = langFlag;
-		temp2.transform.Find ("Player/Rank/Mask/Flag").transform.GetComponent<Image> ().sprite = langFlag;
-		temp2.transform.Find ("Rank/Frame/Flag").transform.GetComponent<Image> ().sprite = langFlag;
+		GameObject tile = Instantiate (levelPrefab);
+		tile.transform.Find ("Friend/Rank/Mask/Flag").transform.GetComponent<Image> ().sprite = langFlag;
+		tile.transform.Find ("Player/Rank/Mask/Flag").transform.GetComponent<Image> ().sprite = langFlag;
+		tile.transform.Find ("Rank/Frame/Flag").transform.GetComponent<Image> ().sprite = langFlag;
 		// Note that the tile taken as curLevel is the one just below the player's level.
 		if (levelNumber == index + 1) {
-			curLevel = temp2;
+			curLevel = tile;
 			EndGameAnimation.transform.GetComponent<LevelDoneAnimation> ().targetLevel = curLevel;
 		}
 
-		temp2.name = index.ToString ();
-		temp2.transform.SetParent (levelHolder);
+		tile.name = index.ToString ();
+		tile.transform.SetParent (levelHolder);
 		// Tiles are spaced 22.5 apart, with the first tile at y 0. With an offset of 3, level 4
 		// sits at 0 and level 5 at 22.5.
-		temp2.transform.localPosition = new Vector3 (0, (index - 1 - levelOffset) * gap, 0);
-		temp2.transform.localScale = Vector3.one;
-		temp2.GetComponent<Level> ().lvl = index;
-		ParseBonusString (temp2);
+		tile.transform.localPosition = new Vector3 (0, (index - 1 - levelOffset) * gap, 0);
+		tile.transform.localScale = Vector3.one;
+		tile.GetComponent<Level> ().lvl = index;
+		ParseBonusString (tile);
 
 		if (willAnimate == false) {
-			temp2.GetComponent<LevelsDropAnimation> ().enabled = false;
-			temp2.GetComponent<Level>().isActive = true;
+			tile.GetComponent<LevelsDropAnimation> ().enabled = false;
+			tile.GetComponent<Level>().isActive = true;
 		}	
 		if (levelNumber == index && PlayerPrefsManager.GetFacebookConnected() != 0) {
-			StartCoroutine (loadPicture (temp2.transform.Find("Player").Find("Frame").Find("Mask").Find("Avatar").gameObject));
+			StartCoroutine (loadPicture (tile.transform.Find("Player").Find("Frame").Find("Mask").Find("Avatar").gameObject));
 		}
 
 
 
 
 		if (asFirstChild) {
-			temp2.transform.SetAsFirstSibling ();
+			tile.transform.SetAsFirstSibling ();
 		}
 
 		if (index % levelMode == 0) {
-			temp2.transform.Find ("LevelText").GetComponent<Text> ().text = LanguageScript.LevelsScreenLevelText.Replace("%@",index.ToString());
+			tile.transform.Find ("LevelText").GetComponent<Text> ().text = LanguageScript.LevelsScreenLevelText.Replace("%@",index.ToString());
 		}
 
 		if (nextButtonActive != 1) {
-			temp2.GetComponent<LevelsDropAnimation>().init ();
+			tile.GetComponent<LevelsDropAnimation>().init ();
 		}
-		ParseBonusString (temp2);
+		ParseBonusString (tile);
 
-		return temp2;
+		return tile;
 	}
 		
 
@@ -833,7 +833,7 @@ public class LevelsController : MonoBehaviour {
 	}
 
 	private void ParseBonusString(GameObject tempLevel){
-		Level templv1 = tempLevel.GetComponent<Level> ();
+		Level level = tempLevel.GetComponent<Level> ();
 		GameObject tempPlayer = tempLevel.transform.Find ("Player").gameObject;
 		GameObject tempFriend = tempLevel.transform.Find ("Friend").gameObject;
 		GameObject tempLevelText = tempLevel.transform.Find("LevelText").gameObject;
@@ -846,23 +846,23 @@ public class LevelsController : MonoBehaviour {
         // Out-of-range levels, such as levels of 0 and below or levels past the bonus string, keep
         // whatever child was enabled before.
         if (localIndex < bonuses.Length && localIndex >= 0) {
-			templv1.enableChildAt (bonusInts [localIndex]);
+			level.enableChildAt (bonusInts [localIndex]);
 		}
 
-			if (templv1.lvl < Level.maxLevel) {
+			if (level.lvl < Level.maxLevel) {
 				// The rank badge shows on levels ending in 5, as long as they are below
 				// Level.maxLevel.
-				if (templv1.lvl % 10 == 5) {
-					if (templv1.lvl < Level.maxLevel) {
+				if (level.lvl % 10 == 5) {
+					if (level.lvl < Level.maxLevel) {
 
-						templv1.setRankActive (true);
+						level.setRankActive (true);
 					}
 				} else {
 					
-					templv1.setRankActive (false);
+					level.setRankActive (false);
 				}
 			}
-			if (templv1.lvl % levelMode == 0) {
+			if (level.lvl % levelMode == 0) {
 				tempLevelText.gameObject.SetActive (true);
 				tempLevelText.GetComponent<Text> ().text = LanguageScript.LevelsScreenLevelText.Replace("%@",tempLevel.name);
 
@@ -880,8 +880,8 @@ public class LevelsController : MonoBehaviour {
 			// Only the player's tile shows the avatar. The rank comes from the friend entry with
 			// the same ID, and Level.rankCalculator is used when there is none.
 			if (levelNumber == localIndex) {
-				templv1.isPlayer = true;
-				templv1.isFriend = false;
+				level.isPlayer = true;
+				level.isFriend = false;
 				enablePlayer (tempLevel);
 				tempFriend.gameObject.SetActive (false);
 				tempLevel.transform.Find ("Rank").gameObject.SetActive (false);
@@ -911,7 +911,7 @@ public class LevelsController : MonoBehaviour {
 				if (isBonus (localIndex)) {
 					tempLevel.transform.Find ("Bonus").gameObject.SetActive (true);
 				}
-				templv1.isPlayer = false;
+				level.isPlayer = false;
 				tempPlayer.gameObject.SetActive (false);
 			}
 	
@@ -1007,7 +1007,7 @@ public class LevelsController : MonoBehaviour {
 
 	public void viewportControl(GameObject temp){
 		float tempYPos = temp.transform.localPosition.y;
-		Level curlevel = temp.GetComponent<Level> ();
+		Level level = temp.GetComponent<Level> ();
 
 
 
@@ -1023,8 +1023,8 @@ public class LevelsController : MonoBehaviour {
 			
 			if (tempYPos < 675) {
 				temp.transform.Find ("Bonus").gameObject.SetActive (true);
-				temp.transform.Find ("Friend").gameObject.SetActive (curlevel.isFriend);
-				temp.transform.Find ("Player").gameObject.SetActive (curlevel.isPlayer);
+				temp.transform.Find ("Friend").gameObject.SetActive (level.isFriend);
+				temp.transform.Find ("Player").gameObject.SetActive (level.isPlayer);
 				temp.transform.Find ("Bonus").GetComponent<LevelPopAnimation>().startTopAnimation();
 				temp.transform.Find ("Friend").GetComponent<LevelPopAnimation>().startTopAnimation();
 				temp.transform.Find ("Player").GetComponent<LevelPopAnimation>().startTopAnimation();
@@ -1039,8 +1039,8 @@ public class LevelsController : MonoBehaviour {
 
 			if(tempYPos > 37f){
 				temp.transform.Find("Bonus").gameObject.SetActive(true);
-				temp.transform.Find ("Friend").gameObject.SetActive (curlevel.isFriend);
-				temp.transform.Find ("Player").gameObject.SetActive (curlevel.isPlayer);
+				temp.transform.Find ("Friend").gameObject.SetActive (level.isFriend);
+				temp.transform.Find ("Player").gameObject.SetActive (level.isPlayer);
 				temp.transform.Find ("Bonus").GetComponent<LevelPopAnimation>().startBottomAnimation();
 				temp.transform.Find ("Friend").GetComponent<LevelPopAnimation>().startBottomAnimation();
 				temp.transform.Find ("Player").GetComponent<LevelPopAnimation>().startBottomAnimation();
