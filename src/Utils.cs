@@ -37,38 +37,38 @@ public class Utils : MonoBehaviour
     /// Fades the image alpha from its current value to aValue over aTime seconds, then sets aValue
     /// exactly, since the last step of t rarely lands on 1.
     /// </summary>
-    public static IEnumerator FadeImage(float aValue, float aTime, Image go)
+    public static IEnumerator FadeImage(float aValue, float aTime, Image image)
     {
         Color newColor = new Color();
-        float alpha = go.color.a;
+        float alpha = image.color.a;
         // t advances by the frame's share of aTime, so a smaller aTime gives a faster fade.
         for (float t = 0.0f; t <= 1.0f; t += Time.deltaTime / aTime)
         {
-            newColor = go.color;
+            newColor = image.color;
             newColor.a = Mathf.Lerp(alpha, aValue, t);
-            go.color = newColor;
+            image.color = newColor;
             yield return null;
         }
         newColor.a = aValue;
-        go.color = newColor;
+        image.color = newColor;
     }
 
     /// <summary>
     /// Same as FadeImage, but for a Text.
     /// </summary>
-    public static IEnumerator FadeText(float aValue, float aTime, Text go)
+    public static IEnumerator FadeText(float aValue, float aTime, Text text)
     {
         Color newColor = new Color();
-        float alpha = go.color.a;
+        float alpha = text.color.a;
         for (float t = 0.0f; t <= 1.0f; t += Time.deltaTime / aTime)
         {
-            newColor = go.color;
+            newColor = text.color;
             newColor.a = Mathf.Lerp(alpha, aValue, t);
-            go.color = newColor;
+            text.color = newColor;
             yield return null;
         }
         newColor.a = aValue;
-        go.color = newColor;
+        text.color = newColor;
     }
 
     /// <summary>
@@ -158,11 +158,11 @@ public class Utils : MonoBehaviour
         img.color = col;
     }
 
-    public static void ChangeAlpha(Text img, float alpha)
+    public static void ChangeAlpha(Text text, float alpha)
     {
-        Color col = img.color;
+        Color col = text.color;
         col.a = alpha;
-        img.color = col;
+        text.color = col;
     }
 
     /// <summary>
